@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GoCoundown : MonoBehaviour {
+  public GameObject Coun;
+
+  public virtual void Start() {}
+
+  public virtual void Update() {
+    var isTrue = true;
+
+    // Coun shows only while all four Park flags are true and CoundownOk is at most 5.
+    if (ParkLd.LdOK == isTrue && ParkRd.RdOK == isTrue && ParkRup.RUpOK == isTrue && ParkLup.LUpOK == isTrue && ParkCoundown.CoundownOk > 5 == false) {
+      Coun.active = true;
+    } else {
+      Coun.active = false;
+    }
+
+    // Losing any one of the four flags resets CoundownOk to zero.
+    if (ParkLd.LdOK == false || ParkRd.RdOK == false || ParkRup.RUpOK == false || ParkLup.LUpOK == false) {
+      ParkCoundown.CoundownOk = 0;
+    }
+  }
+}
