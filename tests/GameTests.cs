@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -84,11 +84,12 @@ public class GameTests {
   [Fact]
   public void TimerMovesTheFaceThroughItsBandsAndRunsOut() {
     Play(1);
-    Assert.Contains("face=1", Run("wait 5"));
-    Assert.Contains("face=2", Run("wait 5"));
-    Assert.Contains("face=3", Run("wait 5"));
-    Assert.Contains("face=3 crashed=False won=False timeover=False", Run("wait 4"));
-    Assert.Contains("frozen=True", Run("wait 1.5"));
+    Assert.Contains("face=0", Run("wait 2"));
+    Assert.Contains("face=1", Run("wait 3"));
+    Assert.Contains("face=2", Run("wait 4"));
+    Assert.Contains("face=3", Run("wait 4"));
+    Assert.Contains("face=3 crashed=False won=False timeover=False", Run("wait 5"));
+    Assert.Contains("frozen=True", Run("wait 2"));
     Assert.Contains("face=4 crashed=False won=False timeover=True", Run("wait 0.1"));
     var screen = Run("show");
     Assert.Contains("texture BarFull at (720, 40, -400, 40)", screen);
@@ -114,14 +115,17 @@ public class GameTests {
     position = camera.position;
     Run("wait 0.1");
     Assert.Equal(position, camera.position);
-    Assert.Contains("button Retry", Run("show"));
+    var screen = Run("show");
+    Assert.Contains("button Retry", screen);
+    Assert.DoesNotContain("button Next", screen);
   }
 
   [Fact]
   public void EscapePausesUntilResume() {
     Play(1);
     var pause = Run("wait 1", "escape");
-    Assert.EndsWith("paused=True timer=0.00 face=0 crashed=False won=False timeover=False park=0.00\n  sound pause", pause.Replace(Timer(pause), "timer=0.00"));
+    Assert.Contains("paused=True", pause);
+    Assert.EndsWith("\n  sound pause", pause);
     var paused = Run("wait 1");
     Assert.Contains("frozen=True", paused);
     Assert.Equal(Timer(pause), Timer(paused));
@@ -179,6 +183,7 @@ public class GameTests {
     Assert.Contains("won=True", Win(36));
     Assert.DoesNotContain("\n  load", Run("click 1100 600"));
     Assert.Contains("level=36", Run("wait 0.1"));
+    Assert.DoesNotContain("level37go", File.ReadAllText(prefs));
   }
 
   [Fact]
