@@ -13,13 +13,17 @@ using Xunit;
 /// Plays the scenes that example/ builds with the host's commands, as a player types them, and reads
 /// the state lines, effects and screen that the host prints.
 /// </summary>
-public class GameTests {
+public class GameTests : IDisposable {
   private readonly string prefs = Path.GetTempFileName();
 
   public GameTests() {
     Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
     Engine.Touches.Clear();
     Program.Start();
+  }
+
+  public void Dispose() {
+    File.Delete(prefs);
   }
 
   private static string Run(params string[] commands) => string.Join("\n", commands.Select(Program.Command));
