@@ -60,22 +60,18 @@ public static class Program {
         for (var n = Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameTime); n > 0; n--) {
           Engine.Frame(FrameTime);
         }
-        break;
+        return State();
       case "touch":
         Engine.Touches.Add(new Touch { position = Point(words), phase = TouchPhase.Began });
-        Engine.Frame(FrameTime);
         break;
       case "release":
         Engine.Touches.ForEach(t => t.phase = TouchPhase.Ended);
-        Engine.Frame(FrameTime);
         break;
       case "escape":
         Engine.Keys.Add(KeyCode.Escape);
-        Engine.Frame(FrameTime);
         break;
       case "click":
         Engine.Click = Point(words);
-        Engine.Frame(FrameTime);
         break;
       case "hit":
         return Touching("Car", "OnTriggerEnter", words[1]);
@@ -88,6 +84,14 @@ public static class Program {
       default:
         return Help;
     }
+    return Step();
+  }
+
+  /// <summary>
+  /// Runs the frame that takes the command's input.
+  /// </summary>
+  private static string Step() {
+    Engine.Frame(FrameTime);
     return State();
   }
 
@@ -104,15 +108,14 @@ public static class Program {
       return "nothing here is named " + name + " or tagged " + tag;
     }
     Engine.Trigger(target, message, other.GetComponent<Collider>());
-    Engine.Frame(FrameTime);
-    return State();
+    return Step();
   }
 
   private static string State() {
     var state = "scene " + Engine.Scene;
-    var countdown = Engine.Drawn.Find(d => d.StartsWith("texture countdown"));
 
     if (Engine.Scene == "preload") {
+      var countdown = Engine.Drawn.Find(d => d.StartsWith("texture countdown"));
       state += string.Format(CultureInfo.InvariantCulture,
           " level={0} frozen={1} countdown={2} F={3:0.00} reverse={4} paused={5} timer={6:0.00} face={7} crashed={8} won={9} timeover={10} park={11:0.00}",
           Menu1.levelgo, car.isKinematic, countdown?.Split(' ')[1] ?? "none", Foward.F, GearChange.ChangeOk, GameButton.PauseOk,
