@@ -31,18 +31,16 @@ public class Crack : MonoBehaviour {
   /// Kinematic state is re-derived every frame, so it always follows the current run flags.
   /// </summary>
   public virtual void Update() {
-    var isTrue = true;
-
     if (!GameStart.StartCanGo2) {
       rigidbody.isKinematic = true;
     }
 
-    if (GameStart.StartCanGo2 == isTrue) {
+    if (GameStart.StartCanGo2 == true) {
       rigidbody.isKinematic = false;
     }
 
-    if (GameStart.StartCanGo2 == isTrue) {
-      if (Hbar.TimeOver == isTrue || GameButton.PauseOk == isTrue || Man.Win == isTrue || CrackOver == isTrue) {
+    if (GameStart.StartCanGo2 == true) {
+      if (Hbar.TimeOver == true || GameButton.PauseOk == true || Man.Win == true || CrackOver == true) {
         rigidbody.isKinematic = true;
       }
 

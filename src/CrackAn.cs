@@ -7,10 +7,8 @@ public class CrackAn : MonoBehaviour {
   public virtual void Start() {}
 
   public virtual void Update() {
-    var isTrue = true;
-
     // Cleared right after use so the crash animation and sound play only once per crash.
-    if (Crack.CrackAnn == isTrue) {
+    if (Crack.CrackAnn == true) {
       animation.Play("CarAn");
       audio.PlayOneShot(CollectSound);
       Crack.CrackAnn = false;

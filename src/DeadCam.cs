@@ -24,9 +24,7 @@ public class DeadCam : MonoBehaviour {
   }
 
   public virtual void Update() {
-    var isTrue = true;
-
-    if (ShotShock == isTrue) {
+    if (ShotShock == true) {
       print("FUCK");
       Shake();
     }

@@ -24,7 +24,6 @@ public class Foward : MonoBehaviour {
   /// falls while GearChange.ChangeOk selects reverse. For example, 2 s held forward gives F = 2.
   /// </summary>
   public virtual void Update() {
-    var isTrue = true;
     int touchCount;
     int i;
     Touch touch;
@@ -39,7 +38,7 @@ public class Foward : MonoBehaviour {
           if (GearChange.ChangeOk == false) {
             F += Time.deltaTime;
           }
-          if (GearChange.ChangeOk == isTrue) {
+          if (GearChange.ChangeOk == true) {
             F -= Time.deltaTime;
           }
         }

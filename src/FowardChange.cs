@@ -12,13 +12,11 @@ public class FowardChange : MonoBehaviour {
   /// Shows C2 while the drive button is held (FOk) and C1 otherwise.
   /// </summary>
   public virtual void Update() {
-    var isTrue = true;
-
     if (Foward.FOk == false) {
       guiTexture.texture = C1;
     }
 
-    if (Foward.FOk == isTrue) {
+    if (Foward.FOk == true) {
       guiTexture.texture = C2;
     }
   }

@@ -20,14 +20,13 @@ public class GameButton : MonoBehaviour {
   }
 
   public virtual void Update() {
-    var isTrue = true;
     int touchCount;
     int i;
     Touch touch;
 
     // PauseGui follows PauseOk every frame, so clearing PauseOk elsewhere, as GameMenu's resume
     // does, hides it.
-    if (PauseOk == isTrue) {
+    if (PauseOk == true) {
       PauseGui.SetActiveRecursively(true);
     }
 

@@ -58,9 +58,7 @@ public class GameMenu : MonoBehaviour {
   }
 
   public virtual void Update() {
-    var isTrue = true;
-
-    if (Man.Win == isTrue) {
+    if (Man.Win == true) {
       WinGo = true;
     }
   }
@@ -73,12 +71,10 @@ public class GameMenu : MonoBehaviour {
   }
 
   public virtual void OnGUI() {
-    var isTrue = true;
-
     // Pivots at the origin, so every Rect below is given in 800x480 virtual coordinates.
     GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
     // Menu and Retry show whenever the run has stopped for any reason, pause included.
-    if (Man.Win == isTrue || Crack.CrackOver == isTrue || Hbar.TimeOver == isTrue || GameButton.PauseOk == isTrue) {
+    if (Man.Win == true || Crack.CrackOver == true || Hbar.TimeOver == true || GameButton.PauseOk == true) {
       GUI.skin = StartSkin;
       // Positions are button centers, so the Rect is offset by half the size.
       if (GUI.Button(new Rect(Button1Pos.x - (Button1Size.x / 2), Button1Pos.y - (Button1Size.y / 2), Button1Size.x, Button1Size.y), MenuGui)) {
@@ -91,7 +87,7 @@ public class GameMenu : MonoBehaviour {
       }
 
       // Resume only appears for a plain pause, never on top of a win, crash or time-out.
-      if (GameButton.PauseOk == isTrue && Man.Win == false && Crack.CrackOver == false && Hbar.TimeOver == false) {
+      if (GameButton.PauseOk == true && Man.Win == false && Crack.CrackOver == false && Hbar.TimeOver == false) {
         if (GUI.Button(new Rect(Button4Pos.x - (Button2Size.x / 2), Button4Pos.y - (Button2Size.y / 2), Button2Size.x, Button2Size.y), ResumeGui)) {
           // Clearing PauseOk resumes every script that checks it. Clearing PauseS re-arms the
           // pause sound.
@@ -104,215 +100,215 @@ public class GameMenu : MonoBehaviour {
     // Each branch clears WinGo before the next check runs. Without that, one click would chain
     // through every later branch up to 36 in a single pass, so WinGo keeps it to one level step
     // per click.
-    if (Man.Win == isTrue && GUI.Button(new Rect(Button3Pos.x - (Button1Size.x / 2), Button3Pos.y - (Button1Size.y / 2), Button1Size.x, Button1Size.y), NextGui)) {
+    if (Man.Win == true && GUI.Button(new Rect(Button3Pos.x - (Button1Size.x / 2), Button3Pos.y - (Button1Size.y / 2), Button1Size.x, Button1Size.y), NextGui)) {
       // There is no branch for 36 or for values outside 1 to 35, so Next leaves levelgo unchanged
       // there.
-      if (Menu1.levelgo == 1 && WinGo == isTrue) {
+      if (Menu1.levelgo == 1 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 2;
         print("GOod");
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 2 && WinGo == isTrue) {
+      if (Menu1.levelgo == 2 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 3;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 3 && WinGo == isTrue) {
+      if (Menu1.levelgo == 3 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 4;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 4 && WinGo == isTrue) {
+      if (Menu1.levelgo == 4 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 5;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 5 && WinGo == isTrue) {
+      if (Menu1.levelgo == 5 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 6;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 6 && WinGo == isTrue) {
+      if (Menu1.levelgo == 6 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 7;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 7 && WinGo == isTrue) {
+      if (Menu1.levelgo == 7 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 8;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 8 && WinGo == isTrue) {
+      if (Menu1.levelgo == 8 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 9;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 9 && WinGo == isTrue) {
+      if (Menu1.levelgo == 9 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 10;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 10 && WinGo == isTrue) {
+      if (Menu1.levelgo == 10 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 11;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 11 && WinGo == isTrue) {
+      if (Menu1.levelgo == 11 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 12;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 12 && WinGo == isTrue) {
+      if (Menu1.levelgo == 12 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 13;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 13 && WinGo == isTrue) {
+      if (Menu1.levelgo == 13 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 14;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 14 && WinGo == isTrue) {
+      if (Menu1.levelgo == 14 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 15;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 15 && WinGo == isTrue) {
+      if (Menu1.levelgo == 15 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 16;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 16 && WinGo == isTrue) {
+      if (Menu1.levelgo == 16 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 17;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 17 && WinGo == isTrue) {
+      if (Menu1.levelgo == 17 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 18;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 18 && WinGo == isTrue) {
+      if (Menu1.levelgo == 18 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 19;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 19 && WinGo == isTrue) {
+      if (Menu1.levelgo == 19 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 20;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 20 && WinGo == isTrue) {
+      if (Menu1.levelgo == 20 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 21;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 21 && WinGo == isTrue) {
+      if (Menu1.levelgo == 21 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 22;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 22 && WinGo == isTrue) {
+      if (Menu1.levelgo == 22 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 23;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 23 && WinGo == isTrue) {
+      if (Menu1.levelgo == 23 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 24;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 24 && WinGo == isTrue) {
+      if (Menu1.levelgo == 24 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 25;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 25 && WinGo == isTrue) {
+      if (Menu1.levelgo == 25 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 26;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 26 && WinGo == isTrue) {
+      if (Menu1.levelgo == 26 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 27;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 27 && WinGo == isTrue) {
+      if (Menu1.levelgo == 27 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 28;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 28 && WinGo == isTrue) {
+      if (Menu1.levelgo == 28 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 29;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 29 && WinGo == isTrue) {
+      if (Menu1.levelgo == 29 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 30;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 30 && WinGo == isTrue) {
+      if (Menu1.levelgo == 30 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 31;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 31 && WinGo == isTrue) {
+      if (Menu1.levelgo == 31 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 32;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 32 && WinGo == isTrue) {
+      if (Menu1.levelgo == 32 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 33;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 33 && WinGo == isTrue) {
+      if (Menu1.levelgo == 33 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 34;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 34 && WinGo == isTrue) {
+      if (Menu1.levelgo == 34 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 35;
         Application.LoadLevel("preload");
       }
 
-      if (Menu1.levelgo == 35 && WinGo == isTrue) {
+      if (Menu1.levelgo == 35 && WinGo == true) {
         WinGo = false;
         Menu1.levelgo = 36;
         Application.LoadLevel("preload");

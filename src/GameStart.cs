@@ -65,10 +65,8 @@ public class GameStart : MonoBehaviour {
   }
 
   public virtual void Update() {
-    var isTrue = true;
-
     // InO lets the countdown start only once per scene. Setting GameCanGo to true restarts it.
-    if (InO == false || GameCanGo == isTrue) {
+    if (InO == false || GameCanGo == true) {
       GameCanGo = false;
       InO = true;
       StartCoroutine_Auto(getReady());

@@ -18,7 +18,6 @@ public class GearChange : MonoBehaviour {
   /// ends.
   /// </summary>
   public virtual void Update() {
-    var isTrue = true;
     int touchCount;
     int i;
     Touch touch;
@@ -35,7 +34,7 @@ public class GearChange : MonoBehaviour {
 
           // The first branch sets cantouch, so this branch cannot undo the same flip within one
           // frame.
-          if (ChangeOk == isTrue && cantouch == false) {
+          if (ChangeOk == true && cantouch == false) {
             ChangeOk = false;
             cantouch = true;
           }

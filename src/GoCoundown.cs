@@ -7,10 +7,8 @@ public class GoCoundown : MonoBehaviour {
   public virtual void Start() {}
 
   public virtual void Update() {
-    var isTrue = true;
-
     // Coun shows only while all four Park flags are true and CoundownOk is at most 5.
-    if (ParkLd.LdOK == isTrue && ParkRd.RdOK == isTrue && ParkRup.RUpOK == isTrue && ParkLup.LUpOK == isTrue && ParkCoundown.CoundownOk > 5 == false) {
+    if (ParkLd.LdOK == true && ParkRd.RdOK == true && ParkRup.RUpOK == true && ParkLup.LUpOK == true && ParkCoundown.CoundownOk > 5 == false) {
       Coun.active = true;
     } else {
       Coun.active = false;

@@ -73,13 +73,11 @@ public class Hbar : MonoBehaviour {
   }
 
   public virtual void Update() {
-    var isTrue = true;
-
     Look = progress / Times;
     print(FaceC);
     // Advances only after the countdown, and stops on crash, win or pause. The last step can carry
     // progress past 1 by up to one frame's increment.
-    if (progress >= 1 == false && Crack.CrackOver == false && Man.Win == false && GameButton.PauseOk == false && GameStart.StartCanGo2 == isTrue) {
+    if (progress >= 1 == false && Crack.CrackOver == false && Man.Win == false && GameButton.PauseOk == false && GameStart.StartCanGo2 == true) {
       progress += Time.deltaTime * Times;
     }
 
@@ -98,11 +96,11 @@ public class Hbar : MonoBehaviour {
 
     // Win and crash override the timer face. Crash is applied last, so it takes priority if both
     // are set.
-    if (Man.Win == isTrue) {
+    if (Man.Win == true) {
       FaceC = 5;
     }
 
-    if (Crack.CrackOver == isTrue) {
+    if (Crack.CrackOver == true) {
       FaceC = 4;
     }
 

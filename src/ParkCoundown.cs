@@ -14,9 +14,7 @@ public class ParkCoundown : MonoBehaviour {
   /// GoCoundown resets it when a corner leaves.
   /// </summary>
   public virtual void Update() {
-    var isTrue = true;
-
-    if (ParkLd.LdOK == isTrue && ParkRd.RdOK == isTrue && ParkRup.RUpOK == isTrue && ParkLup.LUpOK == isTrue) {
+    if (ParkLd.LdOK == true && ParkRd.RdOK == true && ParkRup.RUpOK == true && ParkLup.LUpOK == true) {
       if (Crack.CrackOver == false && Man.Win == false && Hbar.TimeOver == false && GameButton.PauseOk == false) {
         CoundownOk += Time.deltaTime;
       }
