@@ -31,7 +31,7 @@ public class DeadCam : MonoBehaviour {
 
     // Intensity starts at 0.05 and drops by 0.001 per frame, so a shake lasts about 50 frames.
     // Rotation jitter is 0.4 times the intensity.
-    if (shake_intensity <= 0 == false) {
+    if (shake_intensity > 0) {
       transform.position = originPosition + (Random.insideUnitSphere * shake_intensity);
       transform.rotation = new Quaternion(
           originRotation.x + (Random.Range(-shake_intensity, shake_intensity) * 0.4f),

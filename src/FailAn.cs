@@ -8,12 +8,12 @@ public class FailAn : MonoBehaviour {
 
   public virtual void Update() {
     // Shrinks by one unit per frame, whatever the frame time.
-    if (transform.localScale.x <= 0 == false) {
+    if (transform.localScale.x > 0) {
       transform.localScale = transform.localScale + new Vector3(-1, -1, -1);
     }
 
     // Once x goes below zero, all three axes are clamped to zero.
-    if (transform.localScale.x >= 0 == false) {
+    if (transform.localScale.x < 0) {
       Vector3 scaleX = transform.localScale;
       scaleX.x = 0;
       transform.localScale = scaleX;

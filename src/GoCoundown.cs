@@ -8,7 +8,7 @@ public class GoCoundown : MonoBehaviour {
 
   public virtual void Update() {
     // Coun shows only while all four Park flags are true and CoundownOk is at most 5.
-    if (ParkLd.LdOK == true && ParkRd.RdOK == true && ParkRup.RUpOK == true && ParkLup.LUpOK == true && ParkCoundown.CoundownOk > 5 == false) {
+    if (ParkLd.LdOK == true && ParkRd.RdOK == true && ParkRup.RUpOK == true && ParkLup.LUpOK == true && ParkCoundown.CoundownOk <= 5) {
       Coun.active = true;
     } else {
       Coun.active = false;

@@ -61,11 +61,11 @@ public class Hbar : MonoBehaviour {
     GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
     // A negative width draws the bar leftward from pos. The background texture switches at
     // progress 0.5.
-    if (progress >= 0.5f == false) {
+    if (progress < 0.5f) {
       GUI.DrawTexture(new Rect(pos.x, pos.y, -size.x, size.y), progressBarEmpty);
     }
 
-    if (progress <= 0.5f == false) {
+    if (progress > 0.5f) {
       GUI.DrawTexture(new Rect(pos.x, pos.y, -size.x, size.y), progressBarEmpty2);
     }
 
@@ -77,21 +77,21 @@ public class Hbar : MonoBehaviour {
     print(FaceC);
     // Advances only after the countdown, and stops on crash, win or pause. The last step can carry
     // progress past 1 by up to one frame's increment.
-    if (progress >= 1 == false && Crack.CrackOver == false && Man.Win == false && GameButton.PauseOk == false && GameStart.StartCanGo2 == true) {
+    if (progress < 1 && Crack.CrackOver == false && Man.Win == false && GameButton.PauseOk == false && GameStart.StartCanGo2 == true) {
       progress += Time.deltaTime * Times;
     }
 
     if (Man.Win == false && Crack.CrackOver == false) {
-      if (progress >= 0.2f == false) {
+      if (progress < 0.2f) {
         FaceC = 0;
       }
 
       // Bands of 0.2: face 0 below 0.2, then 1, 2 and 3, and 4 above 1. For example, progress 0.5
       // gives face 2. At exact boundaries, and from 0.8 to 1, the previous face is kept.
-      FaceC = progress <= 0.2f == false && progress >= 0.4f == false ? 1 : FaceC;
-      FaceC = progress <= 0.4f == false && progress >= 0.6f == false ? 2 : FaceC;
-      FaceC = progress <= 0.6f == false && progress >= 0.8f == false ? 3 : FaceC;
-      FaceC = progress <= 1 == false ? 4 : FaceC;
+      FaceC = progress > 0.2f && progress < 0.4f ? 1 : FaceC;
+      FaceC = progress > 0.4f && progress < 0.6f ? 2 : FaceC;
+      FaceC = progress > 0.6f && progress < 0.8f ? 3 : FaceC;
+      FaceC = progress > 1 ? 4 : FaceC;
     }
 
     // Win and crash override the timer face. Crash is applied last, so it takes priority if both
@@ -104,7 +104,7 @@ public class Hbar : MonoBehaviour {
       FaceC = 4;
     }
 
-    if (progress <= 1 == false) {
+    if (progress > 1) {
       print("Over");
       TimeOver = true;
     }
