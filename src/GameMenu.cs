@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// End-of-run and pause menu, laid out in an 800x480 virtual space that is scaled to the real
@@ -67,7 +66,7 @@ public class GameMenu : MonoBehaviour {
   /// Scale is computed once here and is not updated if the screen size changes later.
   /// </summary>
   public virtual void Awake() {
-    scale = new Vector2(UnityBuiltins.parseFloat(Screen.width) / baseW, UnityBuiltins.parseFloat(Screen.height) / baseH);
+    scale = new Vector2(Screen.width / baseW, Screen.height / baseH);
   }
 
   public virtual void OnGUI() {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Runs the start countdown and then sets StartCanGo2, which unfreezes the car and starts the
@@ -56,7 +55,7 @@ public class GameStart : MonoBehaviour {
 
   public virtual void Awake() {
     // The z component is 1 so that Matrix4x4.Scale keeps depth unchanged.
-    scale = new Vector3(UnityBuiltins.parseFloat(Screen.width) / baseW, UnityBuiltins.parseFloat(Screen.height) / baseH, 1);
+    scale = new Vector3(Screen.width / baseW, Screen.height / baseH, 1);
   }
 
   public virtual void Start() {

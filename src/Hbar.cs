@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Timer bar. Progress climbs from 0 to 1 over TimeOk seconds, and passing 1 sets TimeOver.
@@ -54,7 +53,7 @@ public class Hbar : MonoBehaviour {
   }
 
   public virtual void Awake() {
-    scale = new Vector2(UnityBuiltins.parseFloat(Screen.width) / baseW, UnityBuiltins.parseFloat(Screen.height) / baseH);
+    scale = new Vector2(Screen.width / baseW, Screen.height / baseH);
   }
 
   public virtual void OnGUI() {

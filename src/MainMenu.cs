@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class MainMenu : MonoBehaviour
@@ -77,8 +76,8 @@ public class MainMenu : MonoBehaviour
     public virtual void Awake()
     {
         scale = new Vector2(
-            UnityBuiltins.parseFloat(Screen.width) / baseW,
-            UnityBuiltins.parseFloat(Screen.height) / baseH
+            Screen.width / baseW,
+            Screen.height / baseH
         );
     }
 

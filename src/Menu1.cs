@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Level select, laid out in an 800x480 virtual space that is scaled to the real screen.
@@ -32,7 +31,7 @@ public class Menu1 : MonoBehaviour {
   private Vector2 scale;
 
   public virtual void Awake() {
-    scale = new Vector2(UnityBuiltins.parseFloat(Screen.width) / baseW, UnityBuiltins.parseFloat(Screen.height) / baseH);
+    scale = new Vector2(Screen.width / baseW, Screen.height / baseH);
   }
 
   public virtual void OnGUI() {

@@ -111,9 +111,3 @@ namespace UnityEngine {
     public static int height;
   }
 }
-
-namespace UnityScript.Lang {
-  public static class UnityBuiltins {
-    public static float parseFloat(int value) => value;
-  }
-}
