@@ -14,17 +14,7 @@ public class FailAn : MonoBehaviour {
 
     // Once x goes below zero, all three axes are clamped to zero.
     if (transform.localScale.x < 0) {
-      Vector3 scaleX = transform.localScale;
-      scaleX.x = 0;
-      transform.localScale = scaleX;
-
-      Vector3 scaleY = transform.localScale;
-      scaleY.y = 0;
-      transform.localScale = scaleY;
-
-      Vector3 scaleZ = transform.localScale;
-      scaleZ.z = 0;
-      transform.localScale = scaleZ;
+      transform.localScale = Vector3.zero;
     }
   }
 }
