@@ -44,7 +44,7 @@ public class Foward : MonoBehaviour {
         }
 
         // Lifting a touch over the button resets F to zero and clears both flags.
-        if (Input.GetTouch(i).phase == TouchPhase.Ended && StopButton.HitTest(touch.position)) {
+        if (touch.phase == TouchPhase.Ended && StopButton.HitTest(touch.position)) {
           FowardOk = false;
           F = 0;
           FOk = false;

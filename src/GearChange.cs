@@ -41,7 +41,7 @@ public class GearChange : MonoBehaviour {
         }
 
         // A touch ending anywhere on screen re-arms the button.
-        if (Input.GetTouch(i).phase == TouchPhase.Ended) {
+        if (touch.phase == TouchPhase.Ended) {
           cantouch = false;
         }
       }
