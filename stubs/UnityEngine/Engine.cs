@@ -84,10 +84,11 @@ namespace UnityEngine {
     }
 
     /// <summary>
-    /// Sends OnTriggerEnter or OnTriggerExit to the scripts of an object.
+    /// Sends OnTriggerEnter or OnTriggerExit to the scripts of an object. As in Unity, physics reaches
+    /// only scripts that have started.
     /// </summary>
     public static void Trigger(GameObject target, string message, Collider other) {
-      foreach (var script in target.components.OfType<MonoBehaviour>().ToList()) {
+      foreach (var script in target.components.OfType<MonoBehaviour>().Where(s => s.started).ToList()) {
         Send(script, message, other);
       }
     }
